@@ -48,6 +48,12 @@ public class BIKESelection : MonoBehaviour {
 			HighScoreText.text = " " + PlayerPrefs.GetInt("Score").ToString();
 			
 		}
+		
+		// Shows the stored bike's mesh, so a return to the garage matches the chosen bike's info.
+		for (int i = 0; i <= BIKEMeshObjs.Length - 1; i++)
+		{
+			BIKEMeshObjs[i].SetActive(i == BIKEIndex);
+		}
 			
 		if (BIKEIndex == 0)
 		{

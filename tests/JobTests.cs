@@ -63,6 +63,9 @@ public class JobTests
 		garage.showNextBIKE();
 		scene.Frame();
 		Assert.Equal("Garage,Bike2Mesh,Info2,Image2,StartButton,HighScore", Active(scene));
+
+		// A return to the garage shows the stored bike's mesh.
+		Assert.Equal("Garage,Bike2Mesh,Info2,Image2,StartButton,HighScore", Active(Garage(5000, 0, 1)));
 	}
 
 	[Theory]
