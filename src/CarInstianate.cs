@@ -25,7 +25,7 @@ public class CarInstianate : MonoBehaviour
 	public static bool onoff = false;
 	
 	public GameObject ScoreText;
-	Text score2;
+	Text scoreLabel;
 
 	///<summary>
 	///Works for initialization
@@ -34,7 +34,7 @@ public class CarInstianate : MonoBehaviour
 	{
 		
 		onoff = false;
-		score2 = ScoreText.GetComponent<Text> ();
+		scoreLabel = ScoreText.GetComponent<Text> ();
 		
 		// Audio plays only with sound on and time running. Pause and the fail shake both set
 		// timeScale to 0, which mutes it.
@@ -125,7 +125,7 @@ public class CarInstianate : MonoBehaviour
 			BrakeAndReverse.enabled = false;
 			
 			
-			score2.color = new Color (0, 0, 0, 0);
+			scoreLabel.color = new Color (0, 0, 0, 0);
 			PausePanel.SetActive(true);
 			PauseButton.SetActive(false);
 			onoff = true;
@@ -143,7 +143,7 @@ public class CarInstianate : MonoBehaviour
 			BrakeAndReverse.color = new Color (255, 255, 255, 255);
 			BrakeAndReverse.enabled = true;
 			
-			score2.color = new Color (255, 255, 255, 255);
+			scoreLabel.color = new Color (255, 255, 255, 255);
 			PausePanel.SetActive(false);
 			PauseButton.SetActive(true);
 			onoff = false;
